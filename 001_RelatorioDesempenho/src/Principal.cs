@@ -90,10 +90,7 @@ namespace RelatorioDesempenho
                     _relatorio.CalculaCustos();
                     _relatorio.CalculaIndicesDesempenho();
 
-                    using (SqlConnection conn = new SqlConnection(
-                        "Data Source=(LocalDB)\\MSSQLLocalDB;" +
-                        "AttachDbFilename=|DataDirectory|\\Dados.mdf;" +
-                        "Integrated Security=True;"))
+                    using (SqlConnection conn = new SqlConnection(DadosDataSet.Conexao))
                     {
                         conn.Open();
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Runtime.Remoting.Messaging;
+using RelatorioProducao;
 
 namespace RelatorioDesempenho
 {

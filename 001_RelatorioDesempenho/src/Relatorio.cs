@@ -14,6 +14,8 @@ namespace RelatorioDesempenho
     public class Relatorio
     {
         //Declarações
+        // Host of the plants' Firebird server; the setting LANDEVO_BANCO_DADOS points it elsewhere.
+        private static readonly string ServidorBanco = Environment.GetEnvironmentVariable("LANDEVO_BANCO_DADOS") ?? "banco-dados.example";
         private string _token;
         private int _capacidadeUsina;
         private string _bancoProducao;
@@ -90,7 +92,7 @@ namespace RelatorioDesempenho
                 nomeColunaData = "Data";
             }
 
-            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + _bancoProducao + @"/Dados.fdb;DataSource=banco-dados.example;Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + _bancoProducao + @"/Dados.fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
             {
                 conn.Open();
 
@@ -119,7 +121,7 @@ namespace RelatorioDesempenho
             // false when the list is empty.
             foreach (String bancoEnergia in _bancosEnergia)
             {
-                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoEnergia + @".fdb;DataSource=banco-dados.example;Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoEnergia + @".fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
                 {
                     conn.Open();
 
@@ -147,7 +149,7 @@ namespace RelatorioDesempenho
 
             foreach (String bancoCombustivel in _bancosCombustivel)
             {
-                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoCombustivel + @".fdb;DataSource=banco-dados.example;Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoCombustivel + @".fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
                 {
                     conn.Open();
 
@@ -225,7 +227,7 @@ namespace RelatorioDesempenho
             int diaDeProducao = 0;
 
 
-            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + _bancoProducao + @"/Dados.fdb;DataSource=banco-dados.example;Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + _bancoProducao + @"/Dados.fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
             {
                 conn.Open();
 
@@ -356,19 +358,17 @@ namespace RelatorioDesempenho
                                 producaoDia = 0;
                                 diaDeProducao++;
                             }
+
+                            // Every row counts, the first row of a new day included: its Parcial
+                            // goes to the new day, and under Mx3200 it is the reading the next
+                            // difference is taken from.
+                            if (_bancoProducao == "Mx3200")
+                            {
+                                parcialAnterior = parcialAtual;
+                            }
                             else
                             {
-                                // On a day change the else branch is skipped, so the Parcial of
-                                // the first row of the new day is not added. Under Mx3200,
-                                // parcialAnterior also keeps the previous day's last reading.
-                                if (_bancoProducao == "Mx3200")
-                                {
-                                    parcialAnterior = parcialAtual;
-                                }
-                                else
-                                {
-                                    producaoDia += parcialAtual;
-                                }
+                                producaoDia += parcialAtual;
                             }
 
                             dataAtual = dataConcatenada;
@@ -447,7 +447,7 @@ namespace RelatorioDesempenho
                 Double medicaoHorasProducaoFim = 0;
                 Double consumoAtual = 0;
 
-                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoEnergia + @".fdb;DataSource=banco-dados.example;Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoEnergia + @".fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
                 {
                     conn.Open();
 
@@ -472,9 +472,8 @@ namespace RelatorioDesempenho
                                 }
                                 if (diaTemp != diaAtual)
                                 {
-                                    // medicaoHorasProducao is set only from the first row of each
-                                    // database and is never updated on a day change. Each closed
-                                    // day is measured from that first reading.
+                                    // The closed day is measured from its own first reading, and
+                                    // the new day starts from this one.
                                     ConsumoEnergiaTotal += medicaoHorasProducaoFim - medicaoHorasProducao;
                                     consumoAtual = medicaoHorasProducaoFim - medicaoHorasProducao;
                                     if (!consumosPorDia.ContainsKey(diaAtual))
@@ -486,6 +485,7 @@ namespace RelatorioDesempenho
                                         consumosPorDia[diaAtual] += consumoAtual;
                                     }
                                     numeroMedidasDiarias = 0;
+                                    medicaoHorasProducao = energiaReadTemp;
                                 }
                                 diaAtual = diaTemp;
                                 medicaoHorasProducaoFim = energiaReadTemp;
@@ -546,7 +546,7 @@ namespace RelatorioDesempenho
                 Double medicaoHorasProducaoFim = 0;
                 Double consumoAtual = 0;
 
-                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoCombustivel + @".fdb;DataSource=banco-dados.example;Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoCombustivel + @".fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
                 {
                     conn.Open();
 
@@ -580,6 +580,7 @@ namespace RelatorioDesempenho
                                         consumosPorDia[diaAtual] += consumoAtual;
                                     }
                                     numeroMedidasDiarias = 0;
+                                    medicaoHorasProducao = combustivelReadTemp;
                                 }
                                 diaAtual = diaTemp;
                                 medicaoHorasProducaoFim = combustivelReadTemp;
@@ -631,7 +632,7 @@ namespace RelatorioDesempenho
             NumeroOcorrencias = 0;
             Int64 tempoTotalOcorrencias = 0;
 
-            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/Ocorrencias.fdb;DataSource=banco-dados.example;Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/Ocorrencias.fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
             {
                 conn.Open();
                 using (FbCommand fbCommand = new FbCommand(@"SELECT * FROM Ocorrencias WHERE Data > @dataInicial AND Data < @dataFinal ORDER BY Data", conn))
@@ -693,7 +694,7 @@ namespace RelatorioDesempenho
             Double quantidadeOcorrenciaAtual = 0;
             Double tempoOcorrenciaAtual = 0;
 
-            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/repos/bancos/Idioma.fdb;DataSource=banco-dados.example;Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/repos/bancos/Idioma.fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
             {
                 conn.Open();
 

@@ -1,4 +1,5 @@
 using Microsoft.Reporting.WinForms;
+using RelatorioDesempenho;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -77,9 +78,9 @@ namespace RelatorioMateriais
         {
             try
             {
-                if (_relatorio.TestaDados())
+                if (_relatorio.TestaDadosProducao())
                 {
-                    _relatorio.CalculaConsumoMateriais();
+                    _relatorio.CalculaProducao();
                     Invoke(new MethodInvoker(() => { MontaRelatorio(); }));
                 }
                 else

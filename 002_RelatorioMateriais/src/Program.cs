@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using RelatorioDesempenho;
+using RelatorioProducao;
 
 namespace RelatorioMateriais
 {
@@ -27,7 +29,7 @@ namespace RelatorioMateriais
 
             if (formulario.ShowDialog() == DialogResult.OK)
             {
-                Relatorio relatorio = new Relatorio(acesso, IP, formulario.DataInicial, formulario.DataFinal);
+                Relatorio relatorio = new Relatorio(acesso, 0, new double[4], IP, new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<string>(), formulario.DataInicial, formulario.DataFinal);
                 Application.Run(new Principal(relatorio, empresa, usina, controlador, emitente));
             }
             else

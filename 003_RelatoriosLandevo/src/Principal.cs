@@ -1168,7 +1168,7 @@ namespace RelatoriosLandevo {
             // Image.FromFile throws when the PNG is missing from the rel folder, and during
             // loading that sends the whole load to the reconnect panel. The file stays locked
             // while the image is in use.
-            btnGeral.Image = Image.FromFile(Environment.GetEnvironmentVariable("LocalAppData") + @"\Landevo\rel\Desempenho.png");
+            btnGeral.Image = Image.FromFile(Path.Combine(Environment.GetEnvironmentVariable("LocalAppData"), "Landevo", "rel", "Desempenho.png"));
             btnGeral.ImageAlign = ContentAlignment.TopCenter;
             btnGeral.Padding = new Padding(0, 24, 0, 0);
             btnGeral.TabStop = false;
@@ -1234,7 +1234,7 @@ namespace RelatoriosLandevo {
             btnProducao.Font = new Font("Calibri", 12F);
             btnProducao.ForeColor = Color.FromArgb(35, 91, 123);
             btnProducao.Height = 127;
-            btnProducao.Image = Image.FromFile(Environment.GetEnvironmentVariable("LocalAppData") + @"\Landevo\rel\Producao.png");
+            btnProducao.Image = Image.FromFile(Path.Combine(Environment.GetEnvironmentVariable("LocalAppData"), "Landevo", "rel", "Producao.png"));
             btnProducao.ImageAlign = ContentAlignment.TopCenter;
             btnProducao.Padding = new Padding(0, 24, 0, 0);
             btnProducao.TabStop = false;
@@ -1280,7 +1280,7 @@ namespace RelatoriosLandevo {
             btnMateriais.Font = new Font("Calibri", 12F);
             btnMateriais.ForeColor = Color.FromArgb(35, 91, 123);
             btnMateriais.Height = 127;
-            btnMateriais.Image = Image.FromFile(Environment.GetEnvironmentVariable("LocalAppData") + @"\Landevo\rel\Materiais.png");
+            btnMateriais.Image = Image.FromFile(Path.Combine(Environment.GetEnvironmentVariable("LocalAppData"), "Landevo", "rel", "Materiais.png"));
             btnMateriais.ImageAlign = ContentAlignment.TopCenter;
             btnMateriais.Padding = new Padding(0, 24, 0, 0);
             btnMateriais.TabStop = false;
@@ -1324,7 +1324,7 @@ namespace RelatoriosLandevo {
             btnTemperatura.Font = new Font("Calibri", 12F);
             btnTemperatura.ForeColor = Color.FromArgb(35, 91, 123);
             btnTemperatura.Height = 127;
-            btnTemperatura.Image = Image.FromFile(Environment.GetEnvironmentVariable("LocalAppData") + @"\Landevo\rel\TemperaturaControlador.png");
+            btnTemperatura.Image = Image.FromFile(Path.Combine(Environment.GetEnvironmentVariable("LocalAppData"), "Landevo", "rel", "TemperaturaControlador.png"));
             btnTemperatura.ImageAlign = ContentAlignment.TopCenter;
             btnTemperatura.Padding = new Padding(0, 24, 0, 0);
             btnTemperatura.TabStop = false;
@@ -1370,7 +1370,7 @@ namespace RelatoriosLandevo {
             btnOcorrencias.Font = new Font("Calibri", 12F);
             btnOcorrencias.ForeColor = Color.FromArgb(35, 91, 123);
             btnOcorrencias.Height = 127;
-            btnOcorrencias.Image = Image.FromFile(Environment.GetEnvironmentVariable("LocalAppData") + @"\Landevo\rel\Ocorrencias.png");
+            btnOcorrencias.Image = Image.FromFile(Path.Combine(Environment.GetEnvironmentVariable("LocalAppData"), "Landevo", "rel", "Ocorrencias.png"));
             btnOcorrencias.ImageAlign = ContentAlignment.TopCenter;
             btnOcorrencias.Padding = new Padding(0, 24, 0, 0);
             btnOcorrencias.TabStop = false;
@@ -1416,7 +1416,7 @@ namespace RelatoriosLandevo {
             btnEquipamento.Font = new Font("Calibri", 12F);
             btnEquipamento.ForeColor = Color.FromArgb(35, 91, 123);
             btnEquipamento.Height = 127;
-            btnEquipamento.Image = Image.FromFile(Environment.GetEnvironmentVariable("LocalAppData") + @"\Landevo\rel\" + equipamento.Tipo + ".png");
+            btnEquipamento.Image = Image.FromFile(Path.Combine(Environment.GetEnvironmentVariable("LocalAppData"), "Landevo", "rel", equipamento.Tipo + ".png"));
             btnEquipamento.ImageAlign = ContentAlignment.TopCenter;
             btnEquipamento.Padding = new Padding(0, 24, 0, 0);
             btnEquipamento.TabStop = false;

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
+using RelatorioDesempenho;
 
 namespace RelatorioProducao
 {
@@ -64,12 +65,12 @@ namespace RelatorioProducao
             {
                 // When there is no data for the period, nothing is written and the application
                 // closes.
-                if (_relatorio.TestaDados())
+                if (_relatorio.TestaDadosProducao())
                 {
 
                     _relatorio.CalculaProducao();
 
-                    using (SqlConnection conexao = new SqlConnection("Data Source=(LocalDB)\\MSSQLLocalDB;AttachDbFilename=|DataDirectory|\\Dados.mdf;Integrated Security=True;"))
+                    using (SqlConnection conexao = new SqlConnection(DadosDataSet.Conexao))
                     {
                         conexao.Open();
 

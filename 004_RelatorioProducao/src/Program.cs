@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using RelatorioDesempenho;
 
 namespace RelatorioProducao
 {
@@ -29,7 +30,7 @@ namespace RelatorioProducao
             if(formulario.ShowDialog() == DialogResult.OK)
             {
                 
-                Relatorio relatorio = new Relatorio(cmdExcel, cmdConfig, formulario.DataInicial, formulario.DataFinal);
+                Relatorio relatorio = new Relatorio(cmdExcel, 0, new double[4], cmdConfig, new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<string>(), formulario.DataInicial, formulario.DataFinal);
 
                 Application.Run(new Principal(relatorio, empresa, usina, controlador, emitente));
             }
