@@ -4,9 +4,9 @@
 # program starts them: $LocalAppData/Landevo/rel.
 set -euo pipefail
 cd "$(dirname "$0")"
-if ! command -v mono > /dev/null || ! command -v isql-fb > /dev/null || ! command -v Xvfb > /dev/null; then
+if ! command -v mono > /dev/null || ! command -v isql-fb > /dev/null || ! command -v Xvfb > /dev/null || ! command -v xdotool > /dev/null; then
   apt-get update -q
-  DEBIAN_FRONTEND=noninteractive apt-get install -y -q mono-complete firebird3.0-server xvfb
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -q mono-complete firebird3.0-server xvfb xdotool
 fi
 dotnet build Landevo.sln -c Release
 . stubs/ambiente.sh

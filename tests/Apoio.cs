@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -64,13 +65,13 @@ namespace Tests
 
         /// <summary>
         /// Creates the form on a new UI thread and runs it; passo runs on that thread every 200 ms
-        /// until it returns true, then the form is closed. Fails after the time limit, or when the
-        /// form's own code ends the message loop first unless that is what the test waits for.
+        /// until it returns true, then the form is closed. Returns false when the form's own code
+        /// ended the message loop first; fails after the time limit.
         /// </summary>
-        public static void NaJanela(Func<Form> cria, Func<Form, bool> passo, int segundos = 90)
+        public static bool NaJanela(Func<Form> cria, Func<Form, bool> passo, int segundos = 90)
         {
             Exception erro = null;
-            bool concluido = false;
+            bool concluido = false, esgotado = false;
             Thread thread = new Thread(() =>
             {
                 try
@@ -80,19 +81,31 @@ namespace Tests
                     System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
                     timer.Tick += (s, e) =>
                     {
-                        try
+                        // Application.Exit from a worker thread disposes the form but leaves this
+                        // thread's loop running.
+                        if (form.IsDisposed)
                         {
-                            concluido = passo(form);
+                            Application.ExitThread();
+                            return;
                         }
-                        catch (Exception ex)
+                        if (!(SynchronizationContext.Current is ContextoDaJanela))
+                            SynchronizationContext.SetSynchronizationContext(new ContextoDaJanela(form));
+                        if (!concluido && erro == null && !esgotado)
                         {
-                            erro = ex;
+                            try
+                            {
+                                concluido = passo(form);
+                            }
+                            catch (Exception ex)
+                            {
+                                erro = ex;
+                            }
+                            esgotado = DateTime.Now > limite;
                         }
-                        if (concluido || erro != null || DateTime.Now > limite)
-                        {
-                            timer.Stop();
+                        // Once done, the form is closed on every tick until it goes: a Close while
+                        // one of its dialogs is still open is not taken.
+                        if (concluido || erro != null || esgotado)
                             form.Close();
-                        }
                     };
                     timer.Start();
                     Application.Run(form);
@@ -104,11 +117,54 @@ namespace Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            Assert.True(thread.Join(TimeSpan.FromSeconds(segundos + 30)), "A janela não se fechou.");
             if (erro != null)
                 throw new Exception("Falha na janela", erro);
-            Assert.True(concluido, "A janela não chegou ao estado esperado.");
+            Assert.False(esgotado && !concluido, "A janela não chegou ao estado esperado.");
+            return concluido;
+        }
+
+        /// <summary>
+        /// Sends the form's awaited continuations back to its own UI thread. Mono's WinForms context
+        /// posts to the first UI thread the process had, and each test runs on a thread of its own.
+        /// </summary>
+        private class ContextoDaJanela : SynchronizationContext
+        {
+            private readonly Control _janela;
+
+            public ContextoDaJanela(Control janela)
+            {
+                _janela = janela;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _janela.BeginInvoke(d, state);
+            }
+        }
+
+        /// <summary>
+        /// One passo for NaJanela made of steps run in order, each on later ticks until it returns
+        /// true.
+        /// </summary>
+        public static Func<Form, bool> Passos(params Func<Form, bool>[] passos)
+        {
+            int atual = 0;
+            return form =>
+            {
+                if (atual < passos.Length && passos[atual](form))
+                    atual++;
+                return atual == passos.Length;
+            };
+        }
+
+        /// <summary>Clicks the button once the current tick is over, so a dialog it opens can be answered.</summary>
+        public static bool Clica(Button botao)
+        {
+            botao.BeginInvoke((MethodInvoker)botao.PerformClick);
+            return true;
         }
 
         public static T Campo<T>(object objeto, string nome)
@@ -119,6 +175,42 @@ namespace Tests
         public static void Chama(object objeto, string metodo)
         {
             objeto.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objeto, new object[] { objeto, EventArgs.Empty });
+        }
+
+        /// <summary>An open message box with this title, or null while there is none.</summary>
+        public static Form Mensagem(string titulo)
+        {
+            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == titulo && f.GetType().Name == "MessageBoxForm");
+        }
+
+        /// <summary>The message box's text; it is closed once read.</summary>
+        public static string FechaMensagem(Form caixa)
+        {
+            string texto = (string)caixa.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caixa);
+            caixa.BeginInvoke((MethodInvoker)caixa.Close);
+            return texto;
+        }
+
+        /// <summary>
+        /// Runs the report form until its worker thread shows the error box, disposes the form (a
+        /// Close is not taken while the box is open), then closes the box and returns its text. The
+        /// worker then calls Application.Exit with no form left to close from its thread.
+        /// </summary>
+        public static string ErroDoRelatorio(Func<Form> cria)
+        {
+            Form caixa = null;
+            Assert.False(NaJanela(cria, form =>
+            {
+                if ((caixa = Mensagem("Erro")) != null)
+                    form.Dispose();
+                return false;
+            }, 30));
+            Assert.NotNull(caixa);
+            string texto = FechaMensagem(caixa);
+            for (int i = 0; i < 50 && !caixa.IsDisposed; i++)
+                Thread.Sleep(100);
+            Thread.Sleep(500);
+            return texto;
         }
 
         /// <summary>The text the report viewer stand-in shows.</summary>
