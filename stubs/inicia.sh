@@ -17,7 +17,7 @@ mkdir -p "$LocalAppData/Landevo"
 nohup python3 stubs/nuvem.py 8088 "$contas" > "$LocalAppData/Landevo/nuvem.log" 2>&1 &
 nohup python3 stubs/localdb.py 14330 004_RelatorioProducao/src/Dados.sql "$LocalAppData/Landevo/Dados.sqlite" > "$LocalAppData/Landevo/localdb.log" 2>&1 &
 if [ "$DISPLAY" = ":99" ] && ! pgrep -x Xvfb >/dev/null; then
-  nohup Xvfb :99 -screen 0 1440x900x24 > /dev/null 2>&1 &
+  nohup Xvfb :99 -screen 0 1920x1080x24 > /dev/null 2>&1 &
 fi
 espera 8088
 espera 14330
