@@ -18,6 +18,7 @@ nohup python3 stubs/nuvem.py 8088 "$contas" > "$LocalAppData/Landevo/nuvem.log" 
 nohup python3 stubs/localdb.py 14330 004_RelatorioProducao/src/Dados.sql "$LocalAppData/Landevo/Dados.sqlite" > "$LocalAppData/Landevo/localdb.log" 2>&1 &
 if [ "$DISPLAY" = ":99" ] && ! pgrep -x Xvfb >/dev/null; then
   nohup Xvfb :99 -screen 0 1920x1080x24 > /dev/null 2>&1 &
+  until [ -e /tmp/.X11-unix/X99 ]; do sleep 0.2; done
 fi
 espera 8088
 espera 14330
