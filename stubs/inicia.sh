@@ -12,7 +12,7 @@ if ! pgrep -x firebird >/dev/null; then
 fi
 espera 3050
 python3 stubs/seed.py
-pkill -f "stubs/(nuvem|localdb).py [0-9]+ " || true
+pkill -f "stubs/(nuvem|localdb).py [0-9]+ " && sleep 1 || true
 mkdir -p "$LocalAppData/Landevo"
 nohup python3 stubs/nuvem.py 8088 "$contas" > "$LocalAppData/Landevo/nuvem.log" 2>&1 &
 nohup python3 stubs/localdb.py 14330 004_RelatorioProducao/src/Dados.sql "$LocalAppData/Landevo/Dados.sqlite" > "$LocalAppData/Landevo/localdb.log" 2>&1 &
