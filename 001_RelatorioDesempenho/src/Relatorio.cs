@@ -15,7 +15,7 @@ namespace RelatorioDesempenho
     {
         //Declarações
         // Host of the plants' Firebird server; the setting LANDEVO_BANCO_DADOS points it elsewhere.
-        private static readonly string ServidorBanco = Environment.GetEnvironmentVariable("LANDEVO_BANCO_DADOS") ?? "banco-dados.example";
+        private static readonly string _servidorBanco = Environment.GetEnvironmentVariable("LANDEVO_BANCO_DADOS") ?? "banco-dados.example";
         private string _token;
         private int _capacidadeUsina;
         private string _bancoProducao;
@@ -92,7 +92,7 @@ namespace RelatorioDesempenho
                 nomeColunaData = "Data";
             }
 
-            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + _bancoProducao + @"/Dados.fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + _bancoProducao + @"/Dados.fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
             {
                 conn.Open();
 
@@ -121,7 +121,7 @@ namespace RelatorioDesempenho
             // false when the list is empty.
             foreach (String bancoEnergia in _bancosEnergia)
             {
-                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoEnergia + @".fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoEnergia + @".fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
                 {
                     conn.Open();
 
@@ -149,7 +149,7 @@ namespace RelatorioDesempenho
 
             foreach (String bancoCombustivel in _bancosCombustivel)
             {
-                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoCombustivel + @".fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoCombustivel + @".fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
                 {
                     conn.Open();
 
@@ -227,7 +227,7 @@ namespace RelatorioDesempenho
             int diaDeProducao = 0;
 
 
-            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + _bancoProducao + @"/Dados.fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + _bancoProducao + @"/Dados.fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
             {
                 conn.Open();
 
@@ -447,7 +447,7 @@ namespace RelatorioDesempenho
                 Double medicaoHorasProducaoFim = 0;
                 Double consumoAtual = 0;
 
-                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoEnergia + @".fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoEnergia + @".fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
                 {
                     conn.Open();
 
@@ -546,7 +546,7 @@ namespace RelatorioDesempenho
                 Double medicaoHorasProducaoFim = 0;
                 Double consumoAtual = 0;
 
-                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoCombustivel + @".fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+                using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoCombustivel + @".fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
                 {
                     conn.Open();
 
@@ -632,7 +632,7 @@ namespace RelatorioDesempenho
             NumeroOcorrencias = 0;
             Int64 tempoTotalOcorrencias = 0;
 
-            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/Ocorrencias.fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/Ocorrencias.fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
             {
                 conn.Open();
                 using (FbCommand fbCommand = new FbCommand(@"SELECT * FROM Ocorrencias WHERE Data > @dataInicial AND Data < @dataFinal ORDER BY Data", conn))
@@ -694,7 +694,7 @@ namespace RelatorioDesempenho
             Double quantidadeOcorrenciaAtual = 0;
             Double tempoOcorrenciaAtual = 0;
 
-            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/repos/bancos/Idioma.fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
+            using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/repos/bancos/Idioma.fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
             {
                 conn.Open();
 

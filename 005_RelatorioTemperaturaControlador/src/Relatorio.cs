@@ -10,7 +10,7 @@ namespace RelatorioTemperaturaControlador
     public class Relatorio
     {
         // Host of the plants' Firebird server; the setting LANDEVO_BANCO_DADOS points it elsewhere.
-        private static readonly string ServidorBanco = Environment.GetEnvironmentVariable("LANDEVO_BANCO_DADOS") ?? "banco-dados.example";
+        private static readonly string _servidorBanco = Environment.GetEnvironmentVariable("LANDEVO_BANCO_DADOS") ?? "banco-dados.example";
         private string _token;
         private string _bancoProducao;
         private string _coluna;
@@ -97,7 +97,7 @@ namespace RelatorioTemperaturaControlador
 
         private FbConnection Conecta()
         {
-            FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + _bancoProducao + @"/Dados.fdb;DataSource=" + ServidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0");
+            FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + _bancoProducao + @"/Dados.fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0");
             conn.Open();
             return conn;
         }

@@ -16,7 +16,7 @@ namespace UsuarioLibrary
         public static HttpClient ClienteHttp { get; set; }
 
         // Host of the plants' Firebird server; the setting LANDEVO_SERVIDOR_DADOS points it elsewhere.
-        private static readonly string ServidorDados = Environment.GetEnvironmentVariable("LANDEVO_SERVIDOR_DADOS") ?? "servidor-dados.example";
+        private static readonly string _servidorDados = Environment.GetEnvironmentVariable("LANDEVO_SERVIDOR_DADOS") ?? "servidor-dados.example";
 
         public static void InicializaClienteHttp(string enderecoBase)
         {
@@ -82,7 +82,7 @@ namespace UsuarioLibrary
         public static Dictionary<string, List<string>> ListaCamposBancoControlador(Usina usina)
         {
             Dictionary<string, List<string>> retorno = new Dictionary<string, List<string>>();
-            string connectionString = "User=soltenor;Password=<senha-banco>;Database=/etc/soltenor/" + usina.Token + "/" + usina.Controlador.Pasta + "/Dados.fdb;DataSource=" + ServidorDados + ";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
+            string connectionString = "User=soltenor;Password=<senha-banco>;Database=/etc/soltenor/" + usina.Token + "/" + usina.Controlador.Pasta + "/Dados.fdb;DataSource=" + _servidorDados + ";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
 
             using (FbConnection conexaoBancoControlador = new FbConnection(connectionString))
             {
@@ -109,7 +109,7 @@ namespace UsuarioLibrary
         public static Dictionary<string, List<string>> ListaCamposBancoOcorrencias(Usina usina)
         {
             Dictionary<string, List<string>> retorno = new Dictionary<string, List<string>>();
-            string connectionString = "User=soltenor;Password=<senha-banco>;Database=/etc/soltenor/" + usina.Token + "/Ocorrencias.fdb;DataSource=" + ServidorDados + ";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
+            string connectionString = "User=soltenor;Password=<senha-banco>;Database=/etc/soltenor/" + usina.Token + "/Ocorrencias.fdb;DataSource=" + _servidorDados + ";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
 
             using (FbConnection conexaoBancoOcorrencias = new FbConnection(connectionString))
             {
@@ -136,7 +136,7 @@ namespace UsuarioLibrary
         public static Dictionary<string, List<string>> ListaCamposBancoEquipamento(Usina usina, Equipamento equipamento)
         {
             Dictionary<string, List<string>> retorno = new Dictionary<string, List<string>>();
-            string connectionString = "User=soltenor;Password=<senha-banco>;Database=/etc/soltenor/" + usina.Token + "/" + equipamento.Alias + ".fdb;DataSource=" + ServidorDados + ";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
+            string connectionString = "User=soltenor;Password=<senha-banco>;Database=/etc/soltenor/" + usina.Token + "/" + equipamento.Alias + ".fdb;DataSource=" + _servidorDados + ";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
 
             using (FbConnection conexaoBancoEquipamento = new FbConnection(connectionString))
             {
@@ -164,7 +164,7 @@ namespace UsuarioLibrary
         public static List<string> ListaTemperaturas(Usina usina)
         {
             List<string> listaRetorno = new List<string>();
-            string connectionString = "User=soltenor;Password=<senha-banco>;Database=/etc/soltenor/" + usina.Token + "/" + usina.Controlador.Pasta + "/Constantes.fdb;DataSource=" + ServidorDados + ";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
+            string connectionString = "User=soltenor;Password=<senha-banco>;Database=/etc/soltenor/" + usina.Token + "/" + usina.Controlador.Pasta + "/Constantes.fdb;DataSource=" + _servidorDados + ";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
             string tipoControlador;
 
             using (FbConnection conexaoBancoControlador = new FbConnection(connectionString))
