@@ -102,9 +102,9 @@ namespace Tests
             Assert.Equal(new[] { "DATA", "PARCIAL", "ENERGIAAP" }, csv[1]);
             // Controller batches from 08:00 to 08:57, the meter every hour from 08:00 to 18:00.
             Assert.Equal(12, csv.Count - 2);
-            Assert.Equal(new[] { Hora(8, 30), 2.4.ToString(), "1000000" }, csv[2]);
-            Assert.Equal(new[] { Hora(9, 0), 2.4.ToString(), "N/A" }, csv[3]);
-            Assert.Equal(new[] { Hora(9, 30), "N/A", "1050000" }, csv[4]);
+            Assert.Equal(new[] { Fim(2025, 3, 10, 8, 30), 2.4.ToString(), "1000000" }, csv[2]);
+            Assert.Equal(new[] { Fim(2025, 3, 10, 9, 0), 2.4.ToString(), "N/A" }, csv[3]);
+            Assert.Equal(new[] { Fim(2025, 3, 10, 9, 30), "N/A", "1050000" }, csv[4]);
             Assert.Equal(1, ExportacaoHelper.ContaDias);
 
             Exporta(Norte, "xls", "20250310000000000", "20250310999999999", "PARCIAL", "ENERGIAAP");
@@ -113,7 +113,7 @@ namespace Tests
                 HSSFWorkbook xls = new HSSFWorkbook(arquivo);
                 Assert.Equal("Mx3000Series (Mx3000Series)", xls.GetSheetAt(0).SheetName);
                 Assert.Equal("PARCIAL", xls.GetSheetAt(0).GetRow(0).GetCell(1).StringCellValue);
-                Assert.Equal(Hora(8, 30), xls.GetSheetAt(0).GetRow(1).GetCell(0).StringCellValue);
+                Assert.Equal(Fim(2025, 3, 10, 8, 30), xls.GetSheetAt(0).GetRow(1).GetCell(0).StringCellValue);
                 Assert.Equal("N/A", xls.GetSheetAt(1).GetRow(2).GetCell(1).StringCellValue);
             }
         }
@@ -129,9 +129,9 @@ namespace Tests
 
             List<string[]> csv = Exporta(usina, "csv", "20250101000000000", "20250101999999999", "PARCIAL", "ENERGIAAP");
 
-            Assert.Equal(new[] { Hora(0, 30, 1), "1", "N/A" }, csv[2]);
-            Assert.Equal(new[] { Hora(1, 0, 1), "2", "7" }, csv[3]);
-            Assert.Equal(new[] { Hora(1, 30, 1), "4", "N/A" }, csv[4]);
+            Assert.Equal(new[] { Fim(2025, 1, 1, 0, 30), "1", "N/A" }, csv[2]);
+            Assert.Equal(new[] { Fim(2025, 1, 1, 1, 0), "2", "7" }, csv[3]);
+            Assert.Equal(new[] { Fim(2025, 1, 1, 1, 30), "4", "N/A" }, csv[4]);
             Assert.Equal(5, csv.Count);
         }
 
@@ -161,6 +161,7 @@ namespace Tests
             var campos = new Dictionary<string, List<string>> { { usina.Controlador.Pasta, new List<string> { campoControlador } }, { equipamento.Alias, new List<string> { campoEquipamento } } };
             ExportacaoHelper.Exportado = false;
             ExportacaoHelper.ContaDias = 0;
+            // The file name carries the time to the second; a second apart keeps each export's file.
             System.Threading.Thread.Sleep(1000);
             ExportacaoHelper.ExportaDados(usina.Nome, inicio, fim, formato, equipamentos, nomes, conexoes, campos);
             Assert.True(ExportacaoHelper.Exportado);
@@ -185,9 +186,10 @@ namespace Tests
             return Directory.GetFiles(Pasta(formato), usina + "_*." + formato).OrderBy(f => f).Last();
         }
 
-        private static string Hora(int hora, int minuto, int dia = 10)
+        /// <summary>A window's label: the end of the window, in the current culture.</summary>
+        private static string Fim(int ano, int mes, int dia, int hora, int minuto)
         {
-            return dia == 10 ? new DateTime(2025, 3, 10, hora, minuto, 0).ToString() : new DateTime(2025, 1, 1, hora, minuto, 0).ToString();
+            return new DateTime(ano, mes, dia, hora, minuto, 0).ToString();
         }
     }
 }
