@@ -123,7 +123,8 @@ namespace Tests
         {
             Apoio.CriaBanco("Mx3000Series", "/etc/soltenor/TSTEXP/Mx3000Series/Dados.fdb", "Tabela", "Data_String,Fase,Parcial",
                 new object[] { "20250101001000000", 2, 1.0 }, new object[] { "20250101003000000", 2, 2.0 },
-                new object[] { "20250101011000000", 2, 3.0 }, new object[] { "20250101012000000", 2, 4.0 });
+                new object[] { "20250101011000000", 2, 3.0 }, new object[] { "20250101012000000", 2, 4.0 },
+                new object[] { "20250101234000000", 2, 5.0 });
             Apoio.CriaBanco("Energia", "/etc/soltenor/TSTEXP/Energia9.fdb", "Energia9", "Data,EnergiaAp", new object[] { "20250101004000000", 7.0 });
             Usina usina = new Usina("TSTEXP", "Usina Janela", 0, new Controlador("Mx3000Series", "Mx3000Series", null), new List<Equipamento> { new Equipamento("Energia9", "MD30", "Energia", "Medidor", "1", null) }, null);
 
@@ -132,7 +133,10 @@ namespace Tests
             Assert.Equal(new[] { Fim(2025, 1, 1, 0, 30), "1", "N/A" }, csv[2]);
             Assert.Equal(new[] { Fim(2025, 1, 1, 1, 0), "2", "7" }, csv[3]);
             Assert.Equal(new[] { Fim(2025, 1, 1, 1, 30), "4", "N/A" }, csv[4]);
-            Assert.Equal(5, csv.Count);
+            Assert.Equal(new[] { Fim(2025, 1, 2, 0, 0), "5", "N/A" }, csv[5]);
+            Assert.Equal(6, csv.Count);
+            // One day chosen: the progress bar's Maximum is 1.
+            Assert.Equal(1, ExportacaoHelper.ContaDias);
         }
 
         [Fact]

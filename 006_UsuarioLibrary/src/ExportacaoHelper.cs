@@ -195,7 +195,7 @@ namespace UsuarioLibrary
 
             // Dates are compared as integers, which works because the fixed yyyyMMddHHmmssfff
             // layout sorts the same way numerically.
-            while (Convert.ToInt64(dataFinalLocal) <= Convert.ToInt64(dataFinal))
+            while (Convert.ToInt64(dataInicialLocal) <= Convert.ToInt64(dataFinal))
             {
                 if (Cancelado)
                     return;
