@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts what the programs talk to here, after `. stubs/ambiente.sh`, as root: the Firebird server
 # (seeded afresh), the cloud stand-in with an accounts file (default stubs/nuvem-contas.json), the
-# LocalDB stand-in, and a virtual display on :99 when that is the display in use.
+# LocalDB stand-in, and a virtual display on :99 when that is the display in use (-noreset: the
+# display stays up when its last window closes, as the tests start and end whole programs).
 set -euo pipefail
 cd "$(dirname "$0")/.."
 contas="$(realpath "${1:-stubs/nuvem-contas.json}")"
@@ -17,7 +18,7 @@ mkdir -p "$LocalAppData/Landevo"
 nohup python3 stubs/nuvem.py 8088 "$contas" > "$LocalAppData/Landevo/nuvem.log" 2>&1 &
 nohup python3 stubs/localdb.py 14330 004_RelatorioProducao/src/Dados.sql "$LocalAppData/Landevo/Dados.sqlite" > "$LocalAppData/Landevo/localdb.log" 2>&1 &
 if [ "$DISPLAY" = ":99" ] && ! pgrep -x Xvfb >/dev/null; then
-  nohup Xvfb :99 -screen 0 1920x1080x24 > /dev/null 2>&1 &
+  nohup Xvfb :99 -noreset -screen 0 1920x1080x24 > /dev/null 2>&1 &
   until [ -e /tmp/.X11-unix/X99 ]; do sleep 0.2; done
 fi
 espera 8088
