@@ -111,6 +111,8 @@ namespace Tests
                 Assert.True(Apoio.NaJanela(Inicia(nuvem), Apoio.Passos(Carregado, Seleciona("Usina Sul"), form =>
                 {
                     botoes = Botoes(form, "Usina Sul").Controls.OfType<Button>().Select(b => b.Text).ToArray();
+                    // On a machine that writes decimals with a dot, the saved "2,50" is still 2.5.
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                     Botoes(form, "Usina Sul").Controls.OfType<Button>().Single(b => b.Text == "Desempenho").PerformClick();
                     foreach (string nome in new[] { "Produção", "Materiais", "Massa", "Ocorrências" })
                         Botoes(form, "Usina Sul").Controls.OfType<Button>().Single(b => b.Text == nome).PerformClick();
@@ -125,7 +127,7 @@ namespace Tests
             string[] comum = { "Pavimentadora Exemplo", "Usina Sul", "Mx3200", "Ana Souza" };
             Dictionary<string, string[]> esperados = new Dictionary<string, string[]>
             {
-                { "Desempenho.exe", comum.Concat(new[] { "TK02", "120", Convert.ToString(2.5), Convert.ToString(1.2), Convert.ToString(0.8), Convert.ToString(3.1), "Mx3200", "0", "0" }).ToArray() },
+                { "Desempenho.exe", comum.Concat(new[] { "TK02", "120", "2.5", "1.2", "0.8", "3.1", "Mx3200", "0", "0" }).ToArray() },
                 { "Producao.exe", comum.Concat(new[] { "TK02", "Mx3200" }).ToArray() },
                 { "Materiais.exe", comum.Concat(new[] { "TK02", "Mx3200" }).ToArray() },
                 { "TemperaturaControlador.exe", comum.Concat(new[] { "Massa", "TK02", "Mx3200", "Temp1" }).ToArray() },

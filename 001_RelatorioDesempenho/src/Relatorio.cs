@@ -253,9 +253,11 @@ namespace RelatorioDesempenho
                             int faseAtual = Convert.ToInt32(fbDataReader["Fase"]);
 
                             // The first row seeds the current and previous dates, so the first
-                            // interval adds zero.
+                            // interval adds zero, and under Mx3200 the previous reading, so a first
+                            // phase 2 row adds no production.
                             if (dataAtual == String.Empty)
                             {
+                                parcialAnterior = parcialAtual;
                                 dataAtual = dataConcatenada;
                                 diaAtual = diaTemporarioAtual;
                                 mesAtual = mesTemporarioAtual;
@@ -394,12 +396,15 @@ namespace RelatorioDesempenho
                 DataProducaoMaxima = diaAtual + "/" + mesAtual;
             }
 
-            intervalo += StringParaDate(dataAtual).Subtract(StringParaDate(dataAnterior)).TotalMilliseconds;
+            if (dataAtual != String.Empty)
+            {
+                intervalo += StringParaDate(dataAtual).Subtract(StringParaDate(dataAnterior)).TotalMilliseconds;
+            }
             diaDeProducao++;
 
             DiasTrabalhados = diaDeProducao;
-            // If no rows were read, DiasTrabalhados is still 1 because of the increment above, so
-            // the averages divide by 1.
+            // If no rows were read, no time is added and DiasTrabalhados is still 1 because of the
+            // increment above, so the averages divide by 1.
             ProducaoMedia = Convert.ToDouble(ProducaoTotal / DiasTrabalhados);
 
             TimeSpan t = TimeSpan.FromMilliseconds(intervalo);
@@ -757,9 +762,11 @@ namespace RelatorioDesempenho
                     tipoMaterial = "Cimento";
                 }
 
-                // This relies on the main binder key being present in Materiais. Keys with zero
-                // totals were removed by CalculaProducao.
-                Custos[0] = _custos[0] * Materiais[tipoMaterial] / ProducaoTotal;
+                // CalculaProducao removed the keys with zero totals, so a missing main binder
+                // costs nothing.
+                Double qntdLigante;
+                Materiais.TryGetValue(tipoMaterial, out qntdLigante);
+                Custos[0] = _custos[0] * qntdLigante / ProducaoTotal;
                 Double qntdOutrosMateriais = 0;
 
                 foreach (String material in Materiais.Keys)

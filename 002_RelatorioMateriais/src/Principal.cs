@@ -203,7 +203,7 @@ namespace RelatorioMateriais
             if (NumeroMateriaisUsados > 8)
             {
                 parameterCollection.Add(new ReportParameter("Material8", _relatorio.Materiais.Keys.ToList()[8].ToString()));
-                parameterCollection.Add(new ReportParameter("Silo8", _relatorio.Materiais.Values.ToList()[8].ToString("0.0")));
+                parameterCollection.Add(new ReportParameter("Silo8", _relatorio.Materiais.Values.ToList()[8].ToString("0.00")));
             }
             else
             {
@@ -213,7 +213,7 @@ namespace RelatorioMateriais
             if (NumeroMateriaisUsados > 9)
             {
                 parameterCollection.Add(new ReportParameter("Material9", _relatorio.Materiais.Keys.ToList()[9].ToString()));
-                parameterCollection.Add(new ReportParameter("Silo9", _relatorio.Materiais.Values.ToList()[9].ToString("0.0")));
+                parameterCollection.Add(new ReportParameter("Silo9", _relatorio.Materiais.Values.ToList()[9].ToString("0.00")));
             }
             else
             {
@@ -223,7 +223,7 @@ namespace RelatorioMateriais
             if (NumeroMateriaisUsados > 10)
             {
                 parameterCollection.Add(new ReportParameter("Material10", _relatorio.Materiais.Keys.ToList()[10].ToString()));
-                parameterCollection.Add(new ReportParameter("Silo10", _relatorio.Materiais.Values.ToList()[10].ToString("0.0")));
+                parameterCollection.Add(new ReportParameter("Silo10", _relatorio.Materiais.Values.ToList()[10].ToString("0.00")));
             }
             else
             {

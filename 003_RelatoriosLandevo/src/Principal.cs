@@ -77,14 +77,13 @@ namespace RelatoriosLandevo {
             //Mostra os dados do usuario
             lblUsuario.Text = _usuario.Nome;
             // Shrinks the font half a point at a time until the measured text fits the label's
-            // fixed width, 166 px in the designer. The Font built in the condition is used only to
-            // measure.
-            while (lblUsuario.Width < TextRenderer.MeasureText(lblUsuario.Text, new Font(lblUsuario.Font.FontFamily, lblUsuario.Font.Size, lblUsuario.Font.Style)).Width) {
-                lblUsuario.Font = new Font(lblUsuario.Font.FontFamily, lblUsuario.Font.Size - (float)0.5, lblUsuario.Font.Style);
+            // fixed width, 166 px in the designer. Each font replaced is disposed.
+            while (lblUsuario.Width < TextRenderer.MeasureText(lblUsuario.Text, lblUsuario.Font).Width) {
+                using (Font anterior = lblUsuario.Font) lblUsuario.Font = new Font(anterior.FontFamily, anterior.Size - (float)0.5, anterior.Style);
             }
             lblEmpresa.Text = _usuario.Empresa.Nome;
-            while (lblEmpresa.Width < TextRenderer.MeasureText(lblEmpresa.Text, new Font(lblEmpresa.Font.FontFamily, lblEmpresa.Font.Size, lblEmpresa.Font.Style)).Width) {
-                lblEmpresa.Font = new Font(lblEmpresa.Font.FontFamily, lblEmpresa.Font.Size - (float)0.5, lblEmpresa.Font.Style);
+            while (lblEmpresa.Width < TextRenderer.MeasureText(lblEmpresa.Text, lblEmpresa.Font).Width) {
+                using (Font anterior = lblEmpresa.Font) lblEmpresa.Font = new Font(anterior.FontFamily, anterior.Size - (float)0.5, anterior.Style);
             }
 
             //Restringe o TextBox para aceitar apenas datas
@@ -1192,7 +1191,8 @@ namespace RelatoriosLandevo {
                 (object s, EventArgs e) => {
                     try {
                         this.ActiveControl = null;
-                        double[] valores = Array.ConvertAll(usina.Precos.ToString().Split(';'), custo => Convert.ToDouble(custo));
+                        // The settings page stores the costs in pt-BR form ("12,50") on any machine.
+                        double[] valores = Array.ConvertAll(usina.Precos.ToString().Split(';'), custo => Convert.ToDouble(custo, CultureInfo.CreateSpecificCulture("pt-BR")));
                         // A zero capacity or any zero cost blocks the report and asks for the
                         // plant to be configured first.
                         if (usina.Capacidade != 0 && valores[0] != 0 && valores[1] != 0 && valores[2] != 0 && valores[3] != 0) {

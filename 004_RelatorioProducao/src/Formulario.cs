@@ -34,20 +34,20 @@ namespace RelatorioProducao
 			labelNomeEmpresa.Text = _empresa;
 			// Shrinks the font in 0.5 pt steps until the text fits the label width; empty text
 			// measures zero and skips the loop.
-			while (labelNomeEmpresa.Width < TextRenderer.MeasureText(labelNomeEmpresa.Text, new Font(labelNomeEmpresa.Font.FontFamily, labelNomeEmpresa.Font.Size, labelNomeEmpresa.Font.Style)).Width)
+			while (labelNomeEmpresa.Width < TextRenderer.MeasureText(labelNomeEmpresa.Text, labelNomeEmpresa.Font).Width)
 			{
-				labelNomeEmpresa.Font = new Font(labelNomeEmpresa.Font.FontFamily, labelNomeEmpresa.Font.Size - 0.5f, labelNomeEmpresa.Font.Style);
+				using (Font anterior = labelNomeEmpresa.Font) labelNomeEmpresa.Font = new Font(anterior.FontFamily, anterior.Size - 0.5f, anterior.Style);
 			}
 			labelNomeUsina.Text = _usina;
-			while (labelNomeUsina.Width < TextRenderer.MeasureText(labelNomeUsina.Text, new Font(labelNomeUsina.Font.FontFamily, labelNomeUsina.Font.Size, labelNomeUsina.Font.Style)).Width)
+			while (labelNomeUsina.Width < TextRenderer.MeasureText(labelNomeUsina.Text, labelNomeUsina.Font).Width)
 			{
-				labelNomeUsina.Font = new Font(labelNomeUsina.Font.FontFamily, labelNomeUsina.Font.Size - 0.5f, labelNomeUsina.Font.Style);
+				using (Font anterior = labelNomeUsina.Font) labelNomeUsina.Font = new Font(anterior.FontFamily, anterior.Size - 0.5f, anterior.Style);
 			}
 			labelNomeControlador.Text = _controlador;
 			labelNomeEmitente.Text = _emitente;
-			while (labelNomeEmitente.Width < TextRenderer.MeasureText(labelNomeEmitente.Text, new Font(labelNomeEmitente.Font.FontFamily, labelNomeEmitente.Font.Size, labelNomeEmitente.Font.Style)).Width)
+			while (labelNomeEmitente.Width < TextRenderer.MeasureText(labelNomeEmitente.Text, labelNomeEmitente.Font).Width)
 			{
-				labelNomeEmitente.Font = new Font(labelNomeEmitente.Font.FontFamily, labelNomeEmitente.Font.Size - 0.5f, labelNomeEmitente.Font.Style);
+				using (Font anterior = labelNomeEmitente.Font) labelNomeEmitente.Font = new Font(anterior.FontFamily, anterior.Size - 0.5f, anterior.Style);
 			}
 			// Makes TypeValidationCompleted report IsValidInput from a DateTime parse of the box
 			// text.

@@ -46,32 +46,32 @@ namespace RelatorioTemperaturaControlador
 
             // Shrinks the font in 0.5 pt steps until the text fits the fixed label width. Empty
             // text measures zero, so the loop does not run.
-            while (labelTitulo.Width < TextRenderer.MeasureText(labelTitulo.Text, new Font(labelTitulo.Font.FontFamily, labelTitulo.Font.Size, labelTitulo.Font.Style)).Width)
+            while (labelTitulo.Width < TextRenderer.MeasureText(labelTitulo.Text, labelTitulo.Font).Width)
             {
-                labelTitulo.Font = new Font(labelTitulo.Font.FontFamily, labelTitulo.Font.Size - 0.5F, labelTitulo.Font.Style);
+                using (Font anterior = labelTitulo.Font) labelTitulo.Font = new Font(anterior.FontFamily, anterior.Size - 0.5F, anterior.Style);
             }
 
             labelNomeEmpresa.Text = _empresa;
 
-            while (labelNomeEmpresa.Width < TextRenderer.MeasureText(labelNomeEmpresa.Text, new Font(labelNomeEmpresa.Font.FontFamily, labelNomeEmpresa.Font.Size, labelNomeEmpresa.Font.Style)).Width)
+            while (labelNomeEmpresa.Width < TextRenderer.MeasureText(labelNomeEmpresa.Text, labelNomeEmpresa.Font).Width)
             {
-                labelNomeEmpresa.Font = new Font(labelNomeEmpresa.Font.FontFamily, labelNomeEmpresa.Font.Size - 0.5F, labelNomeEmpresa.Font.Style);
+                using (Font anterior = labelNomeEmpresa.Font) labelNomeEmpresa.Font = new Font(anterior.FontFamily, anterior.Size - 0.5F, anterior.Style);
             }
 
             labelNomeUsina.Text = _usina;
 
-            while (labelNomeUsina.Width < TextRenderer.MeasureText(labelNomeUsina.Text, new Font(labelNomeUsina.Font.FontFamily, labelNomeUsina.Font.Size, labelNomeUsina.Font.Style)).Width)
+            while (labelNomeUsina.Width < TextRenderer.MeasureText(labelNomeUsina.Text, labelNomeUsina.Font).Width)
             {
-                labelNomeUsina.Font = new Font(labelNomeUsina.Font.FontFamily, labelNomeUsina.Font.Size - 0.5F, labelNomeUsina.Font.Style);
+                using (Font anterior = labelNomeUsina.Font) labelNomeUsina.Font = new Font(anterior.FontFamily, anterior.Size - 0.5F, anterior.Style);
             }
 
             labelNomeControlador.Text = _controlador;
 
             labelNomeEmitente.Text = _emitente;
 
-            while (labelNomeEmitente.Width < TextRenderer.MeasureText(labelNomeEmitente.Text, new Font(labelNomeEmitente.Font.FontFamily, labelNomeEmitente.Font.Size, labelNomeEmitente.Font.Style)).Width)
+            while (labelNomeEmitente.Width < TextRenderer.MeasureText(labelNomeEmitente.Text, labelNomeEmitente.Font).Width)
             {
-                labelNomeEmitente.Font = new Font(labelNomeEmitente.Font.FontFamily, labelNomeEmitente.Font.Size - 0.5F, labelNomeEmitente.Font.Style);
+                using (Font anterior = labelNomeEmitente.Font) labelNomeEmitente.Font = new Font(anterior.FontFamily, anterior.Size - 0.5F, anterior.Style);
             }
 
             textBoxDataInicial.ValidatingType = typeof(DateTime);

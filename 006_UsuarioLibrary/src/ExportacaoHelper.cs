@@ -95,8 +95,8 @@ namespace UsuarioLibrary
                         nPontos++;
                     }
 
-                    // One row per counted record and one column for the date plus each point. If
-                    // more rows arrive between the count and the read, writing past nRegs throws.
+                    // One row per counted record and one column for the date plus each point. Rows
+                    // that arrive between the count and the read are left for the next export.
                     _buffers.Add(b, new string[nRegs, nPontos + 1]);
 
                     //Handle single case
@@ -130,7 +130,7 @@ namespace UsuarioLibrary
                         using (FbDataReader dr = cmd.ExecuteReader())
                         {
                             int linhaBuffer = 0;
-                            while (dr.Read())
+                            while (linhaBuffer < nRegs && dr.Read())
                             {
                                 if (Cancelado)
                                     return;
