@@ -12,7 +12,7 @@ dotnet build Landevo.sln -c Release
 . stubs/ambiente.sh
 rel="$LocalAppData/Landevo/rel"
 mkdir -p "$rel"
-for parte in 001_RelatorioDesempenho 002_RelatorioMateriais 004_RelatorioProducao 005_RelatorioTemperaturaControlador stubs/Ocorrencias; do
+for parte in RelatorioDesempenho RelatorioMateriais RelatorioProducao RelatorioTemperaturaControlador stubs/Ocorrencias; do
   cp -r "$parte/bin/Release/net48/." "$rel/"
 done
 for imagem in Desempenho Producao Materiais TemperaturaControlador Ocorrencias; do

@@ -16,7 +16,7 @@ python3 stubs/seed.py
 pkill -f "stubs/(nuvem|localdb).py [0-9]+ " && sleep 1 || true
 mkdir -p "$LocalAppData/Landevo"
 nohup python3 stubs/nuvem.py 8088 "$contas" > "$LocalAppData/Landevo/nuvem.log" 2>&1 &
-nohup python3 stubs/localdb.py 14330 004_RelatorioProducao/src/Dados.sql "$LocalAppData/Landevo/Dados.sqlite" > "$LocalAppData/Landevo/localdb.log" 2>&1 &
+nohup python3 stubs/localdb.py 14330 RelatorioProducao/Dados.sql "$LocalAppData/Landevo/Dados.sqlite" > "$LocalAppData/Landevo/localdb.log" 2>&1 &
 if [ "$DISPLAY" = ":99" ] && ! pgrep -x Xvfb >/dev/null; then
   nohup Xvfb :99 -noreset -screen 0 1920x1080x24 > /dev/null 2>&1 &
   until [ -e /tmp/.X11-unix/X99 ]; do sleep 0.2; done
