@@ -20,11 +20,11 @@ namespace RelatorioDesempenho
         static void Main(string[] args)
         {
 
-            string bancoDestino = args[0];
-            string usuario = args[1];
-            string senha = args[2];
-            string token = args[3];
-            string tokenUsina = args[4];
+            string empresa = args[0];
+            string usina = args[1];
+            string controlador = args[2];
+            string emitente = args[3];
+            string token = args[4];
             // Fixed argument layout: 0 to 4 are strings, 5 is the plant capacity, 6 to 9 are the
             // four unit costs and 10 is the production database.
             int capacidadeUsina = Convert.ToInt32(args[5]);
@@ -55,12 +55,12 @@ namespace RelatorioDesempenho
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            Formulario formulario = new Formulario(bancoDestino, usuario, senha, token);
+            Formulario formulario = new Formulario(empresa, usina, controlador, emitente);
 
             // The report is built only if the dialog returns OK, using the dates it collected.
             if (formulario.ShowDialog() == DialogResult.OK)
             {
-                Application.Run(new Principal(new Relatorio(tokenUsina, capacidadeUsina, custos, bancoProducao, bancosEnergia, bancosCombustivel, formulario.DataInicial, formulario.DataFinal), bancoDestino, usuario, senha, token));
+                Application.Run(new Principal(new Relatorio(token, capacidadeUsina, custos, bancoProducao, bancosEnergia, bancosCombustivel, formulario.DataInicial, formulario.DataFinal), empresa, usina, controlador, emitente));
             }
             else {
                 Application.Exit();

@@ -19,8 +19,8 @@ namespace RelatorioMateriais
             string usina = args[1];
             string controlador = args[2];
             string emitente = args[3];
-            string acesso = args[4];
-            string IP = args[5];
+            string token = args[4];
+            string pasta = args[5];
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -29,7 +29,7 @@ namespace RelatorioMateriais
 
             if (formulario.ShowDialog() == DialogResult.OK)
             {
-                Relatorio relatorio = new Relatorio(acesso, 0, new double[4], IP, new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<string>(), formulario.DataInicial, formulario.DataFinal);
+                Relatorio relatorio = new Relatorio(token, 0, new double[4], pasta, new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<string>(), formulario.DataInicial, formulario.DataFinal);
                 Application.Run(new Principal(relatorio, empresa, usina, controlador, emitente));
             }
             else

@@ -17,8 +17,8 @@ namespace RelatorioProducao
             var usina = args[1];
             var controlador = args[2];
             var emitente = args[3];
-            var cmdExcel = args[4];
-            var cmdConfig = args[5];
+            var token = args[4];
+            var pasta = args[5];
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -30,7 +30,7 @@ namespace RelatorioProducao
             if(formulario.ShowDialog() == DialogResult.OK)
             {
                 
-                Relatorio relatorio = new Relatorio(cmdExcel, 0, new double[4], cmdConfig, new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<string>(), formulario.DataInicial, formulario.DataFinal);
+                Relatorio relatorio = new Relatorio(token, 0, new double[4], pasta, new System.Collections.Generic.List<string>(), new System.Collections.Generic.List<string>(), formulario.DataInicial, formulario.DataFinal);
 
                 Application.Run(new Principal(relatorio, empresa, usina, controlador, emitente));
             }
