@@ -107,17 +107,17 @@ namespace RelatorioDesempenho
                         }
 
                         var ocorrencias = _relatorio.ListaOcorrencias();
-                        var ptBR = new System.Globalization.NumberFormatInfo();
+                        var pontoDecimal = new System.Globalization.NumberFormatInfo();
                         // The percentage is written into the SQL text as a literal, so the decimal
                         // separator must be "." whatever the machine culture is. A comma would be
                         // read as a column separator, giving the VALUES list one value too many.
-                        ptBR.NumberDecimalSeparator = ".";
+                        pontoDecimal.NumberDecimalSeparator = ".";
 
                         foreach (string item in ocorrencias["Quantidade"].Keys)
                         {
                             using (SqlCommand cmd = new SqlCommand(
                                 "INSERT INTO [dbo].[OcorrenciasQtd] ([Nome], [Porcentagem]) " +
-                                $"VALUES (@nome,{ocorrencias["Quantidade"][item].ToString(ptBR)})",
+                                $"VALUES (@nome,{ocorrencias["Quantidade"][item].ToString(pontoDecimal)})",
                                 conn))
                             {
                                 cmd.Parameters.AddWithValue("@nome", item);
@@ -128,7 +128,7 @@ namespace RelatorioDesempenho
                         {
                             using (SqlCommand cmd = new SqlCommand(
                                 "INSERT INTO [dbo].[OcorrenciasTempo] ([Nome], [Porcentagem]) " +
-                                $"VALUES (@nome,{ocorrencias["Tempo"][item].ToString(ptBR)})",
+                                $"VALUES (@nome,{ocorrencias["Tempo"][item].ToString(pontoDecimal)})",
                                 conn))
                             {
                                 cmd.Parameters.AddWithValue("@nome", item);

@@ -447,9 +447,8 @@ namespace RelatorioDesempenho
             foreach (String bancoEnergia in _bancosEnergia)
             {
                 String diaAtual = String.Empty;
-                int numeroMedidasDiarias = 0;
-                Double medicaoHorasProducao = 0;
-                Double medicaoHorasProducaoFim = 0;
+                Double medicaoInicioDia = 0;
+                Double medicaoFimDia = 0;
                 Double consumoAtual = 0;
 
                 using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoEnergia + @".fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
@@ -473,14 +472,14 @@ namespace RelatorioDesempenho
                                 if (diaAtual == String.Empty)
                                 {
                                     diaAtual = diaTemp;
-                                    medicaoHorasProducao = energiaReadTemp;
+                                    medicaoInicioDia = energiaReadTemp;
                                 }
                                 if (diaTemp != diaAtual)
                                 {
                                     // The closed day is measured from its own first reading, and
                                     // the new day starts from this one.
-                                    ConsumoEnergiaTotal += medicaoHorasProducaoFim - medicaoHorasProducao;
-                                    consumoAtual = medicaoHorasProducaoFim - medicaoHorasProducao;
+                                    ConsumoEnergiaTotal += medicaoFimDia - medicaoInicioDia;
+                                    consumoAtual = medicaoFimDia - medicaoInicioDia;
                                     if (!consumosPorDia.ContainsKey(diaAtual))
                                     {
                                         consumosPorDia.Add(diaAtual, consumoAtual);
@@ -489,19 +488,17 @@ namespace RelatorioDesempenho
                                     {
                                         consumosPorDia[diaAtual] += consumoAtual;
                                     }
-                                    numeroMedidasDiarias = 0;
-                                    medicaoHorasProducao = energiaReadTemp;
+                                    medicaoInicioDia = energiaReadTemp;
                                 }
                                 diaAtual = diaTemp;
-                                medicaoHorasProducaoFim = energiaReadTemp;
-                                numeroMedidasDiarias++;
+                                medicaoFimDia = energiaReadTemp;
                             }
                         }
                     }
                 }
                 // Closes the last day of this meter. If the database returned no rows, it adds 0
                 // under an empty-string key.
-                consumoAtual = medicaoHorasProducaoFim - medicaoHorasProducao;
+                consumoAtual = medicaoFimDia - medicaoInicioDia;
                 ConsumoEnergiaTotal += consumoAtual;
                 if (!consumosPorDia.ContainsKey(diaAtual))
                 {
@@ -546,9 +543,8 @@ namespace RelatorioDesempenho
             foreach (String bancoCombustivel in _bancosCombustivel)
             {
                 String diaAtual = String.Empty;
-                int numeroMedidasDiarias = 0;
-                Double medicaoHorasProducao = 0;
-                Double medicaoHorasProducaoFim = 0;
+                Double medicaoInicioDia = 0;
+                Double medicaoFimDia = 0;
                 Double consumoAtual = 0;
 
                 using (FbConnection conn = new FbConnection(@"User=relatorio;Password=<senha>;Database=/etc/dados/" + _token + @"/" + bancoCombustivel + @".fdb;DataSource=" + _servidorBanco + @";Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0"))
@@ -570,12 +566,12 @@ namespace RelatorioDesempenho
                                 if (diaAtual == String.Empty)
                                 {
                                     diaAtual = diaTemp;
-                                    medicaoHorasProducao = combustivelReadTemp;
+                                    medicaoInicioDia = combustivelReadTemp;
                                 }
                                 if (diaTemp != diaAtual)
                                 {
-                                    ConsumoCombustivelTotal += medicaoHorasProducaoFim - medicaoHorasProducao;
-                                    consumoAtual = medicaoHorasProducaoFim - medicaoHorasProducao;
+                                    ConsumoCombustivelTotal += medicaoFimDia - medicaoInicioDia;
+                                    consumoAtual = medicaoFimDia - medicaoInicioDia;
                                     if (!consumosPorDia.ContainsKey(diaAtual))
                                     {
                                         consumosPorDia.Add(diaAtual, consumoAtual);
@@ -584,17 +580,15 @@ namespace RelatorioDesempenho
                                     {
                                         consumosPorDia[diaAtual] += consumoAtual;
                                     }
-                                    numeroMedidasDiarias = 0;
-                                    medicaoHorasProducao = combustivelReadTemp;
+                                    medicaoInicioDia = combustivelReadTemp;
                                 }
                                 diaAtual = diaTemp;
-                                medicaoHorasProducaoFim = combustivelReadTemp;
-                                numeroMedidasDiarias++;
+                                medicaoFimDia = combustivelReadTemp;
                             }
                         }
                     }
                 }
-                consumoAtual = medicaoHorasProducaoFim - medicaoHorasProducao;
+                consumoAtual = medicaoFimDia - medicaoInicioDia;
                 ConsumoCombustivelTotal += consumoAtual;
                 if (!consumosPorDia.ContainsKey(diaAtual))
                 {
@@ -632,7 +626,7 @@ namespace RelatorioDesempenho
             listaOcorrenciasFinal.Add("Quantidade", new Dictionary<string, double>());
             listaOcorrenciasFinal.Add("Tempo", new Dictionary<string, double>());
 
-            Dictionary<String, Int64[]> ocorrenciasFitradas = new Dictionary<string, Int64[]>();
+            Dictionary<String, Int64[]> ocorrenciasFiltradas = new Dictionary<string, Int64[]>();
 
             NumeroOcorrencias = 0;
             Int64 tempoTotalOcorrencias = 0;
@@ -649,15 +643,15 @@ namespace RelatorioDesempenho
                     {
                         while (fbDataReader.Read())
                         {
-                            String primeiraData = fbDataReader["Data"].ToString();
+                            String dataOcorrencia = fbDataReader["Data"].ToString();
                             String ocorrenciaAtual = fbDataReader["Ocorrencia"].ToString();
 
-                            if (ocorrenciasFitradas.ContainsKey(ocorrenciaAtual))
+                            if (ocorrenciasFiltradas.ContainsKey(ocorrenciaAtual))
                             {
                                 // Index 2 of the array holds the last timestamp seen, stored as a
                                 // long and turned back into a date string. Index 0 is the count
                                 // and index 1 is the time in milliseconds.
-                                TimeSpan intervalo = StringParaDate(primeiraData).Subtract(StringParaDate(ocorrenciasFitradas[ocorrenciaAtual][2].ToString()));
+                                TimeSpan intervalo = StringParaDate(dataOcorrencia).Subtract(StringParaDate(ocorrenciasFiltradas[ocorrenciaAtual][2].ToString()));
                                 Int64 quantidade;
                                 Int64 tempo;
                                 // A repeat more than 90 s after the previous one counts as a new
@@ -665,24 +659,24 @@ namespace RelatorioDesempenho
                                 // occurrence and adds the gap as time.
                                 if (intervalo.TotalMilliseconds > 90000)
                                 {
-                                    quantidade = Convert.ToInt64(ocorrenciasFitradas[ocorrenciaAtual][0]) + 1;
-                                    tempo = ocorrenciasFitradas[ocorrenciaAtual][1] + 60000;
+                                    quantidade = Convert.ToInt64(ocorrenciasFiltradas[ocorrenciaAtual][0]) + 1;
+                                    tempo = ocorrenciasFiltradas[ocorrenciaAtual][1] + 60000;
 
                                     NumeroOcorrencias++;
                                     tempoTotalOcorrencias += 60000;
                                 }
                                 else
                                 {
-                                    quantidade = ocorrenciasFitradas[ocorrenciaAtual][0];
-                                    tempo = ocorrenciasFitradas[ocorrenciaAtual][1] + Convert.ToInt64(intervalo.TotalMilliseconds);
+                                    quantidade = ocorrenciasFiltradas[ocorrenciaAtual][0];
+                                    tempo = ocorrenciasFiltradas[ocorrenciaAtual][1] + Convert.ToInt64(intervalo.TotalMilliseconds);
                                     tempoTotalOcorrencias += Convert.ToInt64(intervalo.TotalMilliseconds);
                                 }
-                                ocorrenciasFitradas[ocorrenciaAtual] = new Int64[] { quantidade, tempo, Convert.ToInt64(primeiraData) };
+                                ocorrenciasFiltradas[ocorrenciaAtual] = new Int64[] { quantidade, tempo, Convert.ToInt64(dataOcorrencia) };
 
                             }
                             else
                             {
-                                ocorrenciasFitradas.Add(ocorrenciaAtual, new Int64[] { 1, 60000, Convert.ToInt64(primeiraData) });
+                                ocorrenciasFiltradas.Add(ocorrenciaAtual, new Int64[] { 1, 60000, Convert.ToInt64(dataOcorrencia) });
                                 NumeroOcorrencias++;
                                 tempoTotalOcorrencias += 60000;
                             }
@@ -693,8 +687,8 @@ namespace RelatorioDesempenho
 
             // Only 5 codes are kept before translation. A code with no row in Lingua is dropped,
             // so fewer than 5 may be listed.
-            List<String> ocorrenciasPorQuantidade = ocorrenciasFitradas.OrderByDescending(i => i.Value[0]).Take(5).Select(ocorrenciasAux => ocorrenciasAux.Key).Distinct().ToList();
-            List<String> ocorrenciasPorTempo = ocorrenciasFitradas.OrderByDescending(i => i.Value[1]).Take(5).Select(ocorrenciasAux => ocorrenciasAux.Key).Distinct().ToList();
+            List<String> ocorrenciasPorQuantidade = ocorrenciasFiltradas.OrderByDescending(i => i.Value[0]).Take(5).Select(ocorrenciasAux => ocorrenciasAux.Key).Distinct().ToList();
+            List<String> ocorrenciasPorTempo = ocorrenciasFiltradas.OrderByDescending(i => i.Value[1]).Take(5).Select(ocorrenciasAux => ocorrenciasAux.Key).Distinct().ToList();
 
             Double quantidadeOcorrenciaAtual = 0;
             Double tempoOcorrenciaAtual = 0;
@@ -714,7 +708,7 @@ namespace RelatorioDesempenho
                             {
                                 // This gives the share of all occurrences. For example, 12 out of
                                 // 48 gives 0.25.
-                                quantidadeOcorrenciaAtual = Convert.ToDouble(ocorrenciasFitradas[ocorrenciaAtual][0]) / Convert.ToDouble(NumeroOcorrencias);
+                                quantidadeOcorrenciaAtual = Convert.ToDouble(ocorrenciasFiltradas[ocorrenciaAtual][0]) / Convert.ToDouble(NumeroOcorrencias);
                                 listaOcorrenciasFinal["Quantidade"].Add(fbDataReader["Portugues"].ToString(), quantidadeOcorrenciaAtual);
                             }
                         }
@@ -731,7 +725,7 @@ namespace RelatorioDesempenho
                         {
                             if (fbDataReader.Read())
                             {
-                                tempoOcorrenciaAtual = Convert.ToDouble(ocorrenciasFitradas[ocorrenciaAtual][1]) / Convert.ToDouble(tempoTotalOcorrencias);
+                                tempoOcorrenciaAtual = Convert.ToDouble(ocorrenciasFiltradas[ocorrenciaAtual][1]) / Convert.ToDouble(tempoTotalOcorrencias);
                                 listaOcorrenciasFinal["Tempo"].Add(fbDataReader["Portugues"].ToString(), tempoOcorrenciaAtual);
                             }
                         }

@@ -91,14 +91,14 @@ namespace RelatorioProducao
                         // The values are concatenated into the SQL text, so a "." separator is
                         // forced. With a comma-decimal culture, 12.5 would otherwise become "12,5"
                         // and be read as two values.
-                        NumberFormatInfo num = new NumberFormatInfo();
-                        num.NumberDecimalSeparator = ".";
+                        NumberFormatInfo pontoDecimal = new NumberFormatInfo();
+                        pontoDecimal.NumberDecimalSeparator = ".";
 
                         // Expects the "Quantidade" and "Tempo" keys in the result. A missing key
                         // throws, which reaches the catch below and closes the application.
                         foreach (string ocorrencia in lista["Quantidade"].Keys)
                         {
-                            using (SqlCommand comando = new SqlCommand("INSERT INTO [dbo].[OcorrenciasQtd] ([Nome], [Porcentagem]) VALUES (@Nome," + lista["Quantidade"][ocorrencia].ToString(num) + ")", conexao))
+                            using (SqlCommand comando = new SqlCommand("INSERT INTO [dbo].[OcorrenciasQtd] ([Nome], [Porcentagem]) VALUES (@Nome," + lista["Quantidade"][ocorrencia].ToString(pontoDecimal) + ")", conexao))
                             {
                                 comando.Parameters.AddWithValue("@Nome", ocorrencia);
                                 comando.ExecuteNonQuery();
@@ -107,7 +107,7 @@ namespace RelatorioProducao
 
                         foreach (string ocorrencia in lista["Tempo"].Keys)
                         {
-                            using (SqlCommand comando = new SqlCommand("INSERT INTO [dbo].[OcorrenciasTempo] ([Nome], [Porcentagem]) VALUES (@Nome," + lista["Tempo"][ocorrencia].ToString(num) + ")", conexao))
+                            using (SqlCommand comando = new SqlCommand("INSERT INTO [dbo].[OcorrenciasTempo] ([Nome], [Porcentagem]) VALUES (@Nome," + lista["Tempo"][ocorrencia].ToString(pontoDecimal) + ")", conexao))
                             {
                                 comando.Parameters.AddWithValue("@Nome", ocorrencia);
                                 comando.ExecuteNonQuery();

@@ -1154,40 +1154,40 @@ namespace RelatoriosLandevo {
         }
 
         private Button CriaBotaoDesempenho(Usina usina, List<String> bancosEnergia, List<String> bancosCombustivel) {
-            Button btnGeral = new Button();
-            btnGeral.BackColor = Color.Transparent;
-            btnGeral.Cursor = Cursors.Hand;
-            btnGeral.FlatAppearance.BorderColor = Color.Azure;
-            btnGeral.FlatAppearance.BorderSize = 1;
-            btnGeral.FlatAppearance.MouseOverBackColor = Color.Azure;
-            btnGeral.FlatStyle = FlatStyle.Flat;
-            btnGeral.Font = new Font("Calibri", 12F);
-            btnGeral.ForeColor = Color.FromArgb(35, 91, 123);
-            btnGeral.Height = 127;
+            Button btnDesempenho = new Button();
+            btnDesempenho.BackColor = Color.Transparent;
+            btnDesempenho.Cursor = Cursors.Hand;
+            btnDesempenho.FlatAppearance.BorderColor = Color.Azure;
+            btnDesempenho.FlatAppearance.BorderSize = 1;
+            btnDesempenho.FlatAppearance.MouseOverBackColor = Color.Azure;
+            btnDesempenho.FlatStyle = FlatStyle.Flat;
+            btnDesempenho.Font = new Font("Calibri", 12F);
+            btnDesempenho.ForeColor = Color.FromArgb(35, 91, 123);
+            btnDesempenho.Height = 127;
             // Image.FromFile throws when the PNG is missing from the rel folder, and during
             // loading that sends the whole load to the reconnect panel. The file stays locked
             // while the image is in use.
-            btnGeral.Image = Image.FromFile(Path.Combine(Environment.GetEnvironmentVariable("LocalAppData"), "Landevo", "rel", "Desempenho.png"));
-            btnGeral.ImageAlign = ContentAlignment.TopCenter;
-            btnGeral.Padding = new Padding(0, 24, 0, 0);
-            btnGeral.TabStop = false;
-            btnGeral.Text = "Desempenho";
-            btnGeral.TextAlign = ContentAlignment.BottomCenter;
-            btnGeral.Width = 127;
+            btnDesempenho.Image = Image.FromFile(Path.Combine(Environment.GetEnvironmentVariable("LocalAppData"), "Landevo", "rel", "Desempenho.png"));
+            btnDesempenho.ImageAlign = ContentAlignment.TopCenter;
+            btnDesempenho.Padding = new Padding(0, 24, 0, 0);
+            btnDesempenho.TabStop = false;
+            btnDesempenho.Text = "Desempenho";
+            btnDesempenho.TextAlign = ContentAlignment.BottomCenter;
+            btnDesempenho.Width = 127;
 
-            btnGeral.Enter += new EventHandler(
+            btnDesempenho.Enter += new EventHandler(
                 (object s, EventArgs e) => {
                     this.ActiveControl = null;
                 });
-            btnGeral.MouseEnter += new EventHandler(
+            btnDesempenho.MouseEnter += new EventHandler(
                 (object s, EventArgs e) => {
-                    btnGeral.FlatAppearance.BorderColor = Color.OrangeRed;
+                    btnDesempenho.FlatAppearance.BorderColor = Color.OrangeRed;
                 });
-            btnGeral.MouseLeave += new EventHandler(
+            btnDesempenho.MouseLeave += new EventHandler(
                 (object s, EventArgs e) => {
-                    btnGeral.FlatAppearance.BorderColor = Color.Azure;
+                    btnDesempenho.FlatAppearance.BorderColor = Color.Azure;
                 });
-            btnGeral.Click += new EventHandler(
+            btnDesempenho.Click += new EventHandler(
                 (object s, EventArgs e) => {
                     try {
                         this.ActiveControl = null;
@@ -1220,7 +1220,7 @@ namespace RelatoriosLandevo {
                         Console.WriteLine(ex.Message);
                     }
                 });
-            return btnGeral;
+            return btnDesempenho;
         }
 
         private Button CriaBotaoProducao(Usina usina) {

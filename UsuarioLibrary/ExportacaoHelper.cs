@@ -100,11 +100,11 @@ namespace UsuarioLibrary
                     _buffers.Add(b, new string[nRegs, nPontos + 1]);
 
                     //Handle single case
-                    string text;
+                    string consulta;
                     if (b == "Mx3000Series" || b == "Mx5000" || b == "Mx3200")
-                        text = "SELECT Data_String";
+                        consulta = "SELECT Data_String";
                     else
-                        text = "SELECT Data";
+                        consulta = "SELECT Data";
 
 
                     foreach (string ponto in checkBoxes[b])
@@ -112,17 +112,17 @@ namespace UsuarioLibrary
                         if (Cancelado)
                             return;
 
-                        text += ", " + ponto;
+                        consulta += ", " + ponto;
                     }
 
                     //Handle single case
                     if (b == "Mx3000Series" || b == "Mx5000" || b == "Mx3200")
-                        text += " FROM Tabela WHERE Data_String > @dataInicial AND Data_String < @dataFinal ORDER BY Data_String";
+                        consulta += " FROM Tabela WHERE Data_String > @dataInicial AND Data_String < @dataFinal ORDER BY Data_String";
                     else
-                        text += " FROM " + b + " WHERE Data > @dataInicial AND Data < @dataFinal ORDER BY Data";
+                        consulta += " FROM " + b + " WHERE Data > @dataInicial AND Data < @dataFinal ORDER BY Data";
 
 
-                    using (FbCommand cmd = new FbCommand(text, con))
+                    using (FbCommand cmd = new FbCommand(consulta, con))
                     {
                         cmd.Parameters.AddWithValue("@dataInicial", dataInicial);
                         cmd.Parameters.AddWithValue("@dataFinal", dataFinal);
