@@ -248,7 +248,7 @@ namespace RelatorioDesempenho
             int n = _relatorio.Materiais.Count();
             if (n > 0)
             {
-                parametros.Add(new ReportParameter("Material0", _relatorio.Materiais.Keys.ToList()[0].ToString()));
+                parametros.Add(new ReportParameter("Material0", _relatorio.Materiais.Keys.ToList()[0]));
                 parametros.Add(new ReportParameter("Silo0", _relatorio.Materiais.Values.ToList()[0].ToString("0.0")));
             }
             else
@@ -258,7 +258,7 @@ namespace RelatorioDesempenho
             }
             if (n > 1)
             {
-                parametros.Add(new ReportParameter("Material1", _relatorio.Materiais.Keys.ToList()[1].ToString()));
+                parametros.Add(new ReportParameter("Material1", _relatorio.Materiais.Keys.ToList()[1]));
                 parametros.Add(new ReportParameter("Silo1", _relatorio.Materiais.Values.ToList()[1].ToString("0.0")));
             }
             else
@@ -268,7 +268,7 @@ namespace RelatorioDesempenho
             }
             if (n > 2)
             {
-                parametros.Add(new ReportParameter("Material2", _relatorio.Materiais.Keys.ToList()[2].ToString()));
+                parametros.Add(new ReportParameter("Material2", _relatorio.Materiais.Keys.ToList()[2]));
                 parametros.Add(new ReportParameter("Silo2", _relatorio.Materiais.Values.ToList()[2].ToString("0.0")));
             }
             else
@@ -278,7 +278,7 @@ namespace RelatorioDesempenho
             }
             if (n > 3)
             {
-                parametros.Add(new ReportParameter("Material3", _relatorio.Materiais.Keys.ToList()[3].ToString()));
+                parametros.Add(new ReportParameter("Material3", _relatorio.Materiais.Keys.ToList()[3]));
                 parametros.Add(new ReportParameter("Silo3", _relatorio.Materiais.Values.ToList()[3].ToString("0.0")));
             }
             else
@@ -288,7 +288,7 @@ namespace RelatorioDesempenho
             }
             if (n > 4)
             {
-                parametros.Add(new ReportParameter("Material4", _relatorio.Materiais.Keys.ToList()[4].ToString()));
+                parametros.Add(new ReportParameter("Material4", _relatorio.Materiais.Keys.ToList()[4]));
                 parametros.Add(new ReportParameter("Silo4", _relatorio.Materiais.Values.ToList()[4].ToString("0.0")));
             }
             else
@@ -298,7 +298,7 @@ namespace RelatorioDesempenho
             }
             if (n > 5)
             {
-                parametros.Add(new ReportParameter("Material5", _relatorio.Materiais.Keys.ToList()[5].ToString()));
+                parametros.Add(new ReportParameter("Material5", _relatorio.Materiais.Keys.ToList()[5]));
                 parametros.Add(new ReportParameter("Silo5", _relatorio.Materiais.Values.ToList()[5].ToString("0.0")));
             }
             else
@@ -308,7 +308,7 @@ namespace RelatorioDesempenho
             }
             if (n > 6)
             {
-                parametros.Add(new ReportParameter("Material6", _relatorio.Materiais.Keys.ToList()[6].ToString()));
+                parametros.Add(new ReportParameter("Material6", _relatorio.Materiais.Keys.ToList()[6]));
                 parametros.Add(new ReportParameter("Silo6", _relatorio.Materiais.Values.ToList()[6].ToString("0.0")));
             }
             else
@@ -318,7 +318,7 @@ namespace RelatorioDesempenho
             }
             if (n > 7)
             {
-                parametros.Add(new ReportParameter("Material7", _relatorio.Materiais.Keys.ToList()[7].ToString()));
+                parametros.Add(new ReportParameter("Material7", _relatorio.Materiais.Keys.ToList()[7]));
                 parametros.Add(new ReportParameter("Silo7", _relatorio.Materiais.Values.ToList()[7].ToString("0.0")));
             }
             else
@@ -328,7 +328,7 @@ namespace RelatorioDesempenho
             }
             if (n > 8)
             {
-                parametros.Add(new ReportParameter("Material8", _relatorio.Materiais.Keys.ToList()[8].ToString()));
+                parametros.Add(new ReportParameter("Material8", _relatorio.Materiais.Keys.ToList()[8]));
                 parametros.Add(new ReportParameter("Silo8", _relatorio.Materiais.Values.ToList()[8].ToString("0.0")));
             }
             else
@@ -338,7 +338,7 @@ namespace RelatorioDesempenho
             }
             if (n > 9)
             {
-                parametros.Add(new ReportParameter("Material9", _relatorio.Materiais.Keys.ToList()[9].ToString()));
+                parametros.Add(new ReportParameter("Material9", _relatorio.Materiais.Keys.ToList()[9]));
                 parametros.Add(new ReportParameter("Silo9", _relatorio.Materiais.Values.ToList()[9].ToString("0.0")));
             }
             else

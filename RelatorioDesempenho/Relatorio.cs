@@ -247,8 +247,8 @@ namespace RelatorioDesempenho
                             // The date string is sliced by position as yyyyMMdd..., so it must
                             // follow the fixed-width format.
                             string anoTemporarioAtual = dataConcatenada.Substring(0, 4);
-                            String mesTemporarioAtual = dataConcatenada.ToString().Substring(4, 2);
-                            String diaTemporarioAtual = dataConcatenada.ToString().Substring(6, 2);
+                            String mesTemporarioAtual = dataConcatenada.Substring(4, 2);
+                            String diaTemporarioAtual = dataConcatenada.Substring(6, 2);
                             Double parcialAtual = Convert.ToDouble(fbDataReader["Parcial"]);
                             int faseAtual = Convert.ToInt32(fbDataReader["Fase"]);
 
@@ -332,11 +332,11 @@ namespace RelatorioDesempenho
 
                                     if (!Materiais.Keys.Contains(nomeMaterial))
                                     {
-                                        Materiais.Add(fbDataReader[String.Format("Sil{0}", j)].ToString(), Convert.ToDouble(fbDataReader[nomeSiloPeso + j.ToString()]));
+                                        Materiais.Add(nomeMaterial, Convert.ToDouble(fbDataReader[nomeSiloPeso + j.ToString()]));
                                     }
                                     else
                                     {
-                                        Materiais[fbDataReader[String.Format("Sil{0}", j)].ToString()] += Convert.ToDouble(fbDataReader[nomeSiloPeso + j.ToString()]);
+                                        Materiais[nomeMaterial] += Convert.ToDouble(fbDataReader[nomeSiloPeso + j.ToString()]);
                                     }
                                 }
                             }
@@ -349,12 +349,12 @@ namespace RelatorioDesempenho
                                 // set it. A real zero day is then replaced by the next one.
                                 if (producaoDia < ProducaoMinima || ProducaoMinima == 0)
                                 {
-                                    ProducaoMinima = Convert.ToDouble(producaoDia);
+                                    ProducaoMinima = producaoDia;
                                     DataProducaoMinima = diaAtual + "/" + mesAtual;
                                 }
                                 if (producaoDia > ProducaoMaxima)
                                 {
-                                    ProducaoMaxima = Convert.ToDouble(producaoDia);
+                                    ProducaoMaxima = producaoDia;
                                     DataProducaoMaxima = diaAtual + "/" + mesAtual;
                                 }
                                 producaoDia = 0;
@@ -387,12 +387,12 @@ namespace RelatorioDesempenho
             ProducaoTotal += producaoDia;
             if (producaoDia < ProducaoMinima || ProducaoMinima == 0)
             {
-                ProducaoMinima = Convert.ToDouble(producaoDia);
+                ProducaoMinima = producaoDia;
                 DataProducaoMinima = diaAtual + "/" + mesAtual;
             }
             if (producaoDia > ProducaoMaxima)
             {
-                ProducaoMaxima = Convert.ToDouble(producaoDia);
+                ProducaoMaxima = producaoDia;
                 DataProducaoMaxima = diaAtual + "/" + mesAtual;
             }
 
@@ -405,7 +405,7 @@ namespace RelatorioDesempenho
             DiasTrabalhados = diaDeProducao;
             // If no rows were read, no time is added and DiasTrabalhados is still 1 because of the
             // increment above, so the averages divide by 1.
-            ProducaoMedia = Convert.ToDouble(ProducaoTotal / DiasTrabalhados);
+            ProducaoMedia = ProducaoTotal / DiasTrabalhados;
 
             TimeSpan t = TimeSpan.FromMilliseconds(intervalo);
 
@@ -523,11 +523,11 @@ namespace RelatorioDesempenho
             // The end date is moved to 23:59:59.999 so that .Days counts the final day as a whole.
             // For example, from 20240101000000000 to 20240103… gives 2 days, plus 1, for 3.
             String dataFinalFormatada = DataFinal.Substring(0, 8) + @"235959999";
-            int numeroDeDias = (int)StringParaDate(dataFinalFormatada).Subtract(StringParaDate(DataInicial)).Days + 1;
+            int numeroDeDias = StringParaDate(dataFinalFormatada).Subtract(StringParaDate(DataInicial)).Days + 1;
 
             // The average, total and maximum are divided by 1000 after the average is taken from
             // the raw total.
-            ConsumoEnergiaMedio = Convert.ToDouble(ConsumoEnergiaTotal / numeroDeDias) / 1000;
+            ConsumoEnergiaMedio = (ConsumoEnergiaTotal / numeroDeDias) / 1000;
             ConsumoEnergiaTotal = ConsumoEnergiaTotal / 1000;
             ConsumoEnergiaMaximo = ConsumoEnergiaMaximo / 1000;
         }
@@ -609,9 +609,9 @@ namespace RelatorioDesempenho
                 }
             }
             String dataFinalFormatada = DataFinal.Substring(0, 8) + @"235959999";
-            int numeroDeDias = (int)StringParaDate(dataFinalFormatada).Subtract(StringParaDate(DataInicial)).Days + 1;
+            int numeroDeDias = StringParaDate(dataFinalFormatada).Subtract(StringParaDate(DataInicial)).Days + 1;
 
-            ConsumoCombustivelMedio = Convert.ToDouble(ConsumoCombustivelTotal / numeroDeDias);
+            ConsumoCombustivelMedio = ConsumoCombustivelTotal / numeroDeDias;
         }
 
         /// <summary>
@@ -659,7 +659,7 @@ namespace RelatorioDesempenho
                                 // occurrence and adds the gap as time.
                                 if (intervalo.TotalMilliseconds > 90000)
                                 {
-                                    quantidade = Convert.ToInt64(ocorrenciasFiltradas[ocorrenciaAtual][0]) + 1;
+                                    quantidade = ocorrenciasFiltradas[ocorrenciaAtual][0] + 1;
                                     tempo = ocorrenciasFiltradas[ocorrenciaAtual][1] + 60000;
 
                                     NumeroOcorrencias++;
@@ -790,7 +790,7 @@ namespace RelatorioDesempenho
         /// </summary>
         public void CalculaIndicesDesempenho()
         {
-            Double producaoPorHora = (ProducaoTotal) / (HorasTrabalhadas);
+            Double producaoPorHora = ProducaoTotal / HorasTrabalhadas;
 
             Produtividade = producaoPorHora / _capacidadeUsina * 100;
             Eficiencia = ConsumoEnergiaTotal / ProducaoTotal;

@@ -121,7 +121,7 @@ namespace RelatorioMateriais
             {
                 // Keys and Values are indexed at the same position, which pairs each material with
                 // its consumed amount.
-                parameterCollection.Add(new ReportParameter("Material0", _relatorio.Materiais.Keys.ToList()[0].ToString()));
+                parameterCollection.Add(new ReportParameter("Material0", _relatorio.Materiais.Keys.ToList()[0]));
                 parameterCollection.Add(new ReportParameter("Silo0", _relatorio.Materiais.Values.ToList()[0].ToString("0.00")));
             }
             else
@@ -132,7 +132,7 @@ namespace RelatorioMateriais
 
             if (NumeroMateriaisUsados > 1)
             {
-                parameterCollection.Add(new ReportParameter("Material1", _relatorio.Materiais.Keys.ToList()[1].ToString()));
+                parameterCollection.Add(new ReportParameter("Material1", _relatorio.Materiais.Keys.ToList()[1]));
                 parameterCollection.Add(new ReportParameter("Silo1", _relatorio.Materiais.Values.ToList()[1].ToString("0.00")));
             }
             else
@@ -142,7 +142,7 @@ namespace RelatorioMateriais
             }
             if (NumeroMateriaisUsados > 2)
             {
-                parameterCollection.Add(new ReportParameter("Material2", _relatorio.Materiais.Keys.ToList()[2].ToString()));
+                parameterCollection.Add(new ReportParameter("Material2", _relatorio.Materiais.Keys.ToList()[2]));
                 parameterCollection.Add(new ReportParameter("Silo2", _relatorio.Materiais.Values.ToList()[2].ToString("0.00")));
             }
             else
@@ -152,7 +152,7 @@ namespace RelatorioMateriais
             }
             if (NumeroMateriaisUsados > 3)
             {
-                parameterCollection.Add(new ReportParameter("Material3", _relatorio.Materiais.Keys.ToList()[3].ToString()));
+                parameterCollection.Add(new ReportParameter("Material3", _relatorio.Materiais.Keys.ToList()[3]));
                 parameterCollection.Add(new ReportParameter("Silo3", _relatorio.Materiais.Values.ToList()[3].ToString("0.00")));
             }
             else
@@ -162,7 +162,7 @@ namespace RelatorioMateriais
             }
             if (NumeroMateriaisUsados > 4)
             {
-                parameterCollection.Add(new ReportParameter("Material4", _relatorio.Materiais.Keys.ToList()[4].ToString()));
+                parameterCollection.Add(new ReportParameter("Material4", _relatorio.Materiais.Keys.ToList()[4]));
                 parameterCollection.Add(new ReportParameter("Silo4", _relatorio.Materiais.Values.ToList()[4].ToString("0.00")));
             }
             else
@@ -172,7 +172,7 @@ namespace RelatorioMateriais
             }
             if (NumeroMateriaisUsados > 5)
             {
-                parameterCollection.Add(new ReportParameter("Material5", _relatorio.Materiais.Keys.ToList()[5].ToString()));
+                parameterCollection.Add(new ReportParameter("Material5", _relatorio.Materiais.Keys.ToList()[5]));
                 parameterCollection.Add(new ReportParameter("Silo5", _relatorio.Materiais.Values.ToList()[5].ToString("0.00")));
             }
             else
@@ -182,7 +182,7 @@ namespace RelatorioMateriais
             }
             if (NumeroMateriaisUsados > 6)
             {
-                parameterCollection.Add(new ReportParameter("Material6", _relatorio.Materiais.Keys.ToList()[6].ToString()));
+                parameterCollection.Add(new ReportParameter("Material6", _relatorio.Materiais.Keys.ToList()[6]));
                 parameterCollection.Add(new ReportParameter("Silo6", _relatorio.Materiais.Values.ToList()[6].ToString("0.00")));
             }
             else
@@ -192,7 +192,7 @@ namespace RelatorioMateriais
             }
             if (NumeroMateriaisUsados > 7)
             {
-                parameterCollection.Add(new ReportParameter("Material7", _relatorio.Materiais.Keys.ToList()[7].ToString()));
+                parameterCollection.Add(new ReportParameter("Material7", _relatorio.Materiais.Keys.ToList()[7]));
                 parameterCollection.Add(new ReportParameter("Silo7", _relatorio.Materiais.Values.ToList()[7].ToString("0.00")));
             }
             else
@@ -202,7 +202,7 @@ namespace RelatorioMateriais
             }
             if (NumeroMateriaisUsados > 8)
             {
-                parameterCollection.Add(new ReportParameter("Material8", _relatorio.Materiais.Keys.ToList()[8].ToString()));
+                parameterCollection.Add(new ReportParameter("Material8", _relatorio.Materiais.Keys.ToList()[8]));
                 parameterCollection.Add(new ReportParameter("Silo8", _relatorio.Materiais.Values.ToList()[8].ToString("0.00")));
             }
             else
@@ -212,7 +212,7 @@ namespace RelatorioMateriais
             }
             if (NumeroMateriaisUsados > 9)
             {
-                parameterCollection.Add(new ReportParameter("Material9", _relatorio.Materiais.Keys.ToList()[9].ToString()));
+                parameterCollection.Add(new ReportParameter("Material9", _relatorio.Materiais.Keys.ToList()[9]));
                 parameterCollection.Add(new ReportParameter("Silo9", _relatorio.Materiais.Values.ToList()[9].ToString("0.00")));
             }
             else
@@ -222,7 +222,7 @@ namespace RelatorioMateriais
             }
             if (NumeroMateriaisUsados > 10)
             {
-                parameterCollection.Add(new ReportParameter("Material10", _relatorio.Materiais.Keys.ToList()[10].ToString()));
+                parameterCollection.Add(new ReportParameter("Material10", _relatorio.Materiais.Keys.ToList()[10]));
                 parameterCollection.Add(new ReportParameter("Silo10", _relatorio.Materiais.Values.ToList()[10].ToString("0.00")));
             }
             else

@@ -79,11 +79,11 @@ namespace RelatoriosLandevo {
             // Shrinks the font half a point at a time until the measured text fits the label's
             // fixed width, 166 px in the designer. Each font replaced is disposed.
             while (lblUsuario.Width < TextRenderer.MeasureText(lblUsuario.Text, lblUsuario.Font).Width) {
-                using (Font anterior = lblUsuario.Font) lblUsuario.Font = new Font(anterior.FontFamily, anterior.Size - (float)0.5, anterior.Style);
+                using (Font anterior = lblUsuario.Font) lblUsuario.Font = new Font(anterior.FontFamily, anterior.Size - 0.5f, anterior.Style);
             }
             lblEmpresa.Text = _usuario.Empresa.Nome;
             while (lblEmpresa.Width < TextRenderer.MeasureText(lblEmpresa.Text, lblEmpresa.Font).Width) {
-                using (Font anterior = lblEmpresa.Font) lblEmpresa.Font = new Font(anterior.FontFamily, anterior.Size - (float)0.5, anterior.Style);
+                using (Font anterior = lblEmpresa.Font) lblEmpresa.Font = new Font(anterior.FontFamily, anterior.Size - 0.5f, anterior.Style);
             }
 
             //Restringe o TextBox para aceitar apenas datas
@@ -1192,7 +1192,7 @@ namespace RelatoriosLandevo {
                     try {
                         this.ActiveControl = null;
                         // The settings page stores the costs in pt-BR form ("12,50") on any machine.
-                        double[] valores = Array.ConvertAll(usina.Precos.ToString().Split(';'), custo => Convert.ToDouble(custo, CultureInfo.CreateSpecificCulture("pt-BR")));
+                        double[] valores = Array.ConvertAll(usina.Precos.Split(';'), custo => Convert.ToDouble(custo, CultureInfo.CreateSpecificCulture("pt-BR")));
                         // A zero capacity or any zero cost blocks the report and asks for the
                         // plant to be configured first.
                         if (usina.Capacidade != 0 && valores[0] != 0 && valores[1] != 0 && valores[2] != 0 && valores[3] != 0) {
@@ -1654,7 +1654,7 @@ namespace RelatoriosLandevo {
         private void btnConfig_Click(object sender, EventArgs e) {
             this.ActiveControl = null;
             // Expects four ';'-separated parts; fewer make valores[n] throw.
-            string[] valores = _usinaSelecionada.Precos.ToString().Split(';');
+            string[] valores = _usinaSelecionada.Precos.Split(';');
             // A Pasta of "Mx5000" labels the binder cost as Cimento; every other controller shows
             // CAP.
             if (_usinaSelecionada.Controlador.Pasta != "Mx5000") {
@@ -1746,7 +1746,6 @@ namespace RelatoriosLandevo {
                 ExportacaoHelper.ContaDias = 0;
                 prgExportacao.Value = ExportacaoHelper.ContaDias;
                 timerProgresso.Enabled = true;
-                timerProgresso.Enabled = true;
                 panelExportando.Visible = true;
                 // The form stays disabled after this await returns. panelPrincipal is enabled
                 // again only by timerProgresso_Tick once Exportado is true, by Cancelar, or by the
@@ -1754,7 +1753,6 @@ namespace RelatoriosLandevo {
                 // that catch.
                 await Task.Run(() => ExportacaoHelper.ExportaDados(_usinaSelecionada.Nome, _dataInicial, _dataFinal, formato, _equipamentos[_usinaSelecionada.Nome], _nomes[_usinaSelecionada.Nome], _conexoesBancos[_usinaSelecionada.Nome], checkBoxesSelecionados));
             } catch (Exception ex) {
-                timerProgresso.Enabled = false;
                 timerProgresso.Enabled = false;
                 panelExportando.Visible = false;
                 panelPrincipal.Enabled = true;
