@@ -30,7 +30,7 @@ namespace RelatorioDesempenho
             int capacidadeUsina = Convert.ToInt32(args[5]);
             double[] custos = new double[4] { 0, 0, 0, 0 };
  
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < custos.Length; i++)
             {
                 custos[i] = Convert.ToDouble(args[i + 6]);
             }

@@ -776,7 +776,7 @@ namespace RelatorioDesempenho
             }
             else
             {
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < Custos.Length; i++)
                 {
                     Custos[i] = 0;
                 }
